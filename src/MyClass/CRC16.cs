@@ -1,6 +1,5 @@
 using TalviVia.Properties;
 using System.Windows.Forms;
-using Ixbetia.PublicLiberary;
 
 namespace TalviVia.MyClass
 {

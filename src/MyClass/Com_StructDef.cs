@@ -1,4 +1,3 @@
-using Ixbetia.PublicLiberary;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;

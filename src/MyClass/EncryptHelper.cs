@@ -5,7 +5,6 @@ using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
-using Ixbetia.PublicLiberary;
 using System;
 using System.Collections.Generic;
 using System.IO;

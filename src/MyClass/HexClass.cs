@@ -1,6 +1,4 @@
 using TalviVia.Properties;
-using Ixbetia.PublicLiberary;
-using Com.DLMS;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -61,8 +61,9 @@ namespace TalviVia.Pages
             {
                 InitPage();
                 LoginConfig.LoadProfile();
-                InitUserInfo();
+                // The boot files' MD5 come before the saved user, whose restore may throw.
                 CalBootInfo();
+                InitUserInfo();
             }
             catch (Exception ex)
             {
