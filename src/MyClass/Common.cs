@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TalviVia.MyClass
@@ -127,9 +128,30 @@ namespace TalviVia.MyClass
             {
                 LanguageXML.SetDefaultLanguage(lang, out result);
             }
+            ReloadSettings();
             foreach (Form form in Application.OpenForms)
             {
                 LanguageXML.LoadLanguage(form, out result);
+            }
+            ReloadSettings();
+        }
+
+        /// <summary>
+        /// Mono's configuration systems ignore RefreshSection (and System.Web swaps in its own one
+        /// once HttpUtility is used), so appSettings that LanguageXML saves would stay unseen until
+        /// the next start. This hands ConfigurationManager a fresh client system holding the file
+        /// as it is now, opened as LanguageXML opens it. Outside Mono that system has no cfg field
+        /// and RefreshSection does the work.
+        /// </summary>
+        private static void ReloadSettings()
+        {
+            Type client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
+            FieldInfo cfg = client?.GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (cfg != null)
+            {
+                object system = Activator.CreateInstance(client, true);
+                cfg.SetValue(system, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None));
+                typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, system);
             }
         }
     }

@@ -1,0 +1,195 @@
+using CCWin.SkinControl;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TalviVia.MyClass;
+using Xunit;
+
+namespace TalviVia.Tests
+{
+    /// <summary>
+    /// A burn file in the layout HexClass reads, with the records a device should end up holding.
+    /// </summary>
+    class HexFile
+    {
+        public readonly List<string> Lines = new List<string>();
+        public readonly Dictionary<string, string> Records = new Dictionary<string, string>();
+        public const string Key = "0123456789ABCDEF0F1E2D3C4B5A6978";
+        public const uint Check = 0x1A2B3C4D;
+        private readonly Random random = new Random(5);
+
+        /// <summary>
+        /// count records of 8 words from address, the check and key line, and for STM32 the
+        /// settings line with flashSize.
+        /// </summary>
+        public HexFile(int count, uint address, bool stm32, int flashSize = 0)
+        {
+            if (stm32)
+            {
+                Lines.Add("*STM32-TEST|65536|08004000|100|" + flashSize + "|200");
+            }
+            for (int i = 0; i < count; i++)
+            {
+                uint mask = (uint)random.Next() ^ 0x5A000000;
+                uint at = address + (uint)i * 8;
+                byte[] data = Enumerable.Range(0, 16).Select(b => (byte)random.Next(1, 256)).ToArray();
+                string hex = Hex(data);
+                Records[at.ToString("X8")] = hex;
+                if (stm32)
+                {
+                    hex = string.Concat(Enumerable.Range(0, hex.Length / 4).Select(w => (Convert.ToUInt32(hex.Substring(w * 4, 4), 16) ^ 0x5B38).ToString("X4")));
+                }
+                hex = hex.Substring(0, hex.Length - 8) + (Convert.ToUInt32(hex.Substring(hex.Length - 8), 16) ^ mask).ToString("X8");
+                Lines.Add("+" + mask.ToString("X8") + (at ^ mask).ToString("X8") + ((8 ^ mask) & 0xFF).ToString("X2") + hex);
+            }
+            uint keyMask = 0x600DF00D;
+            Lines.Add("#" + keyMask.ToString("X8") + (Check ^ keyMask).ToString("X8")
+                + string.Concat(Enumerable.Range(0, 4).Select(i => (Convert.ToUInt32(Key.Substring(i * 8, 8), 16) ^ keyMask).ToString("X8"))));
+        }
+
+        public static string Hex(byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace("-", "");
+        }
+    }
+
+    public class DownloadTests
+    {
+        private static readonly string served = Path.Combine(StandIns.Stubs, "server", "data");
+        private static readonly string memory = Path.Combine(Path.GetTempPath(), "talvivia-test-memory.json");
+
+        /// <summary>
+        /// The Download window as a login leaves it, with product index product chosen.
+        /// </summary>
+        private static DownloadForm Open(int product)
+        {
+            Common.vkey = "test-vkey";
+            Common.productModelJson = JsonExplain.StrToJson<ProductModelJson>("{\"status\":\"1\",\"content\":" + File.ReadAllText(Path.Combine(served, "products.json")) + "}");
+            Common.productInfoDic.Clear();
+            foreach (ProductInfo info in JsonConvert.DeserializeObject<List<ProductInfo>>(File.ReadAllText(Path.Combine(served, "auths.json"))))
+            {
+                Common.productInfoDic.Add(info.authCode, info);
+            }
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res", "DATA");
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(served, "boot")))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
+            }
+            DownloadForm form = new DownloadForm();
+            form.Show();
+            Ui.Field<MyComboBox>(form, "ProductComboBox").SelectedIndex = product;
+            return form;
+        }
+
+        /// <summary>
+        /// The test's own web service: it grants the burn licence with hex, or refuses it with
+        /// licence.
+        /// </summary>
+        private static Responder Service(HexFile hex, string licence = "1")
+        {
+            Responder responder = null;
+            responder = new Responder((name, form) =>
+            {
+                switch (name)
+                {
+                    case "getHexFileByPc":
+                        return JsonConvert.SerializeObject(new { status = licence, hexUrl = responder.Url + "hex", fileName = "app.hex", fileVersion = "V2.1" });
+                    case "hex":
+                        return string.Join("\r\n", hex.Lines) + "\r\n";
+                    case "getShaoLuMsg":
+                        return "{\"status\":\"1\",\"list\":" + File.ReadAllText(Path.Combine(served, "auths.json")) + "}";
+                    default:
+                        return "{\"status\":\"1\"}";
+                }
+            });
+            Common.BaseUrl = responder.Url + "api/";
+            return responder;
+        }
+
+        /// <summary>
+        /// Picks the test line's port and presses Start.
+        /// </summary>
+        private static void Start(DownloadForm form)
+        {
+            MyComboBox serial = Ui.Field<MyComboBox>(form, "SerialComboBox");
+            Ui.Click(serial);
+            serial.SelectedItem = StandIns.Port;
+            Ui.Field<SkinButton>(form, "StartButton").PerformClick();
+            Assert.False(Ui.Field<SkinButton>(form, "StartButton").Enabled);
+        }
+
+        /// <summary>
+        /// Waits for the flow to end and returns the step log.
+        /// </summary>
+        private static string End(DownloadForm form)
+        {
+            Ui.WaitFor(() => !DownloadForm.downloadThread.IsAlive && Ui.Field<SkinButton>(form, "StartButton").Enabled, 90);
+            Assert.False(DownloadForm.spService.IsOpen());
+            return Ui.Field<SkinAlphaWaterTextBox>(form, "StepRichTextBox").Text;
+        }
+
+        private static JObject Held()
+        {
+            return JObject.Parse(File.ReadAllText(memory));
+        }
+
+        private static void BurnsAndSucceeds(int product, HexFile hex, bool stm32, string keyAddress, int exits)
+        {
+            using (Service(hex))
+            {
+                Process line = StandIns.Line();
+                Process device = StandIns.Device(memory, stm32);
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        DownloadForm form = Open(product);
+                        Start(form);
+                        string log = End(form);
+
+                        Assert.EndsWith(Ui.Hint("download_success"), log);
+                        Assert.Equal(100, Ui.Field<MyProgress>(form, "DownLaodProgressBar").Value);
+                    });
+                }
+                finally
+                {
+                    StandIns.Stop(device, line);
+                }
+                Dictionary<string, string> expected = new Dictionary<string, string>(hex.Records);
+                if (keyAddress != null)
+                {
+                    expected[keyAddress] = HexFile.Key;
+                }
+                JObject held = Held();
+                Assert.Equal(expected.OrderBy(r => r.Key), held["records"].ToObject<Dictionary<string, string>>().OrderBy(r => r.Key));
+                Assert.Equal(HexFile.Check.ToString("X8"), (string)held["check"]);
+                Assert.Equal(exits, (int)held["exits"]);
+                Assert.Equal(keyAddress == null ? null : HexFile.Key, (string)held["unlock"]);
+            }
+        }
+
+        [Fact]
+        public void Burn335WritesEveryRecordAndSucceeds()
+        {
+            BurnsAndSucceeds(0, new HexFile(12, 0x00300000, false), false, "0033FFF8", 1);
+        }
+
+        [Fact]
+        public void Burn034BootsTwiceWritesEveryRecordAndSucceeds()
+        {
+            BurnsAndSucceeds(1, new HexFile(12, 0x003E8000, false), false, "003F7FF8", 2);
+        }
+
+        [Fact]
+        public void BurnStm32WithExternalFlashWritesEveryRecordAndSucceeds()
+        {
+            BurnsAndSucceeds(2, new HexFile(12, 0x08004000, true, 1), true, null, 1);
+        }
+    }
+}
