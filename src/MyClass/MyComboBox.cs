@@ -4,8 +4,9 @@ using System.Windows.Forms;
 namespace TalviVia.MyClass
 {
     /// <summary>
-    /// A drop-down list that draws its own items: the highlighted one in Color1 on Color2, the
-    /// others in Color3 on Color4, and the box itself in ForeColor on BackColor.
+    /// A drop-down list that draws its own items: the box itself in Color1 on BackColor, the
+    /// highlighted item in Color1 on Color2 and the others in Color4 on BackColor. Color3 is kept
+    /// and not drawn.
     /// </summary>
     public class MyComboBox : ComboBox
     {
@@ -32,14 +33,9 @@ namespace TalviVia.MyClass
             {
                 return;
             }
-            Color fore = Color3;
-            Color back = Color4;
-            if ((e.State & DrawItemState.ComboBoxEdit) != 0)
-            {
-                fore = ForeColor;
-                back = BackColor;
-            }
-            else if ((e.State & DrawItemState.Selected) != 0)
+            Color fore = (e.State & DrawItemState.ComboBoxEdit) != 0 ? Color1 : Color4;
+            Color back = BackColor;
+            if ((e.State & (DrawItemState.ComboBoxEdit | DrawItemState.Selected)) == DrawItemState.Selected)
             {
                 fore = Color1;
                 back = Color2;

@@ -191,5 +191,150 @@ namespace TalviVia.Tests
         {
             BurnsAndSucceeds(2, new HexFile(12, 0x08004000, true, 1), true, null, 1);
         }
+   
+        [Fact]
+        public void StopDuringWritingLeavesBootAndReportsTheFailedBurn()
+        {
+            HexFile hex = new HexFile(400, 0x00300000, false);
+            using (Responder responder = Service(hex))
+            {
+                Process line = StandIns.Line();
+                Process device = StandIns.Device(memory, false);
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        DownloadForm form = Open(0);
+                        Start(form);
+                        MyProgress progress = Ui.Field<MyProgress>(form, "DownLaodProgressBar");
+                        Ui.WaitFor(() => progress.Value > 55);
+                        Ui.Field<SkinButton>(form, "StopButton").PerformClick();
+                        string log = End(form);
+
+                        Assert.Contains(Ui.Hint("discontinuing"), log);
+                        Assert.EndsWith("OK", log);
+                        Assert.True(progress.Value < 100);
+                    });
+                }
+                finally
+                {
+                    StandIns.Stop(device, line);
+                }
+                Assert.Equal(1, (int)Held()["exits"]);
+                Assert.InRange(Held()["records"].Count(), 1, 400);
+                Assert.Contains(responder.Calls, c => c.Key == "addBurnNum" && c.Value["authId"] == "101");
+            }
+        }
+
+        [Fact]
+        public void SilentDeviceEndsInCheckLineAndReportsTheFailedBurn()
+        {
+            using (Responder responder = Service(new HexFile(2, 0x00300000, false)))
+            {
+                Process line = StandIns.Line();
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        DownloadForm form = Open(0);
+                        Start(form);
+                        Assert.EndsWith(Ui.Hint("check_line"), End(form));
+                    });
+                }
+                finally
+                {
+                    StandIns.Stop(line);
+                }
+                Assert.True(responder.Got("addBurnNum"));
+            }
+        }
+
+        [Fact]
+        public void RefusedLicenceEndsTheBurnBeforeTheDevice()
+        {
+            using (Responder responder = Service(new HexFile(2, 0x00300000, false), "4"))
+            {
+                Process line = StandIns.Line();
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        DownloadForm form = Open(0);
+                        Start(form);
+                        string log = End(form);
+
+                        Assert.Contains(Ui.Hint("hex_err_3"), log);
+                        Assert.EndsWith(Ui.Hint("load_file_fail"), log);
+                    });
+                }
+                finally
+                {
+                    StandIns.Stop(line);
+                }
+                Assert.False(responder.Got("hex"));
+            }
+        }
+
+        [Fact]
+        public void PortListShowsThePromptAndIsListedAgainOnEachClick()
+        {
+            Process line = null;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MyComboBox serial = Ui.Field<MyComboBox>(Open(0), "SerialComboBox");
+                    Assert.DoesNotContain(StandIns.Port, serial.Items.Cast<string>());
+                    line = StandIns.Line();
+                    Ui.Click(serial);
+
+                    Assert.Equal(Ui.Hint("selet_port"), serial.Items[0]);
+                    Assert.Contains(StandIns.Port, serial.Items.Cast<string>());
+                    Assert.Equal(0, serial.SelectedIndex);
+                });
+            }
+            finally
+            {
+                StandIns.Stop(line);
+            }
+        }
+
+        [Fact]
+        public void ChoosingAProductLoadsItsBootFilesVariantsAndBurnInformation()
+        {
+            Ui.Run(() =>
+            {
+                DownloadForm form = Open(1);
+
+                Assert.Equal(2, Common.f_boottype);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(served, "boot", "F28034_boot2.bin")), Common.bootBytes_2);
+                Assert.Equal(new object[] { "F28034-STD" }, Ui.Field<MyComboBox>(form, "NonStandardComboBox").Items.Cast<object>());
+                Assert.Equal("201", Common.softwareId);
+                Assert.Equal("20", Ui.Field<Label>(form, "BurnTimes").Text);
+                Assert.Equal("2027-03-30", Ui.Field<Label>(form, "ExpiryDate").Text);
+            });
+        }
+
+        [Fact]
+        public void FrameWithBadCrcIsCountedAndRaisesNoFlag()
+        {
+            SerialService.ResetFlag();
+            Common.slugType = 0;
+            SerialService.receiveType = 2;
+            SerialService.orderType = 1;
+            byte[] frame = { 0xAA, 0x04, 0x01, 0x01, 0, 0 };
+            int crc = CRC16.CrcCalc_Table(frame.Select(b => (int)b).ToArray(), 4);
+            frame[4] = (byte)crc;
+            frame[5] = (byte)((crc >> 8) ^ 0x01);
+            int errors = SerialService.RX_CRCERROR;
+
+            SerialService.ReceiveMessage(frame);
+            Assert.Equal(errors + 1, SerialService.RX_CRCERROR);
+            Assert.False(SerialService.f_eraseflash);
+
+            frame[5] ^= 0x01;
+            SerialService.ReceiveMessage(frame);
+            Assert.True(SerialService.f_eraseflash);
+        }
     }
 }

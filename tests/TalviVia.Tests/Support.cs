@@ -30,9 +30,6 @@ namespace TalviVia.Tests
         static Ui()
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            // The test host's own config file comes first under Mono; the program reads and
-            // writes its settings in one file, and loading no language points Mono there.
-            Common.LoadLanguage(null);
             Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -46,8 +43,7 @@ namespace TalviVia.Tests
             {
                 try
                 {
-                    string result;
-                    LanguageXML.SetDefaultLanguage("CN", out result);
+                    Common.LoadLanguage("CN");
                     body();
                 }
                 catch (Exception e)
@@ -141,6 +137,8 @@ namespace TalviVia.Tests
                 process.Kill();
                 process.WaitForExit();
             }
+            File.Delete(Port);
+            File.Delete(DeviceEnd);
         }
 
         /// <summary>
