@@ -20,7 +20,11 @@ namespace TalviVia.MyClass
             {
                 byte data = receivedData[i];
                 if (Com.RxIndex >= Com_StructDef.COM_BUFSIZE)
+                {
+                    Com.RxLength = Com.RxIndex;
+                    Com.f_RxOver = 1;
                     break;
+                }
                 Com.RxBuffer[Com.RxIndex] = data;
                 Com.RxIndex++;
             }

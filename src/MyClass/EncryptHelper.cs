@@ -210,6 +210,7 @@ namespace TalviVia.MyClass
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                return null;
             }
             return hexBlock.ToArray();
 

@@ -317,7 +317,14 @@ namespace TalviVia.MyClass
                     reader = new XmlTextReader(@"Res/Languages/" + lang + ".xml") { XmlResolver = null };
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
-                    doc.Load(reader);
+                    try
+                    {
+                        doc.Load(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                     // Expects Form elements directly under the root, each with a child Name
                     // element equal to frmName, and Control elements with name and text attributes
                     // under Controls. A frmName containing an apostrophe breaks the expression,
@@ -369,7 +376,14 @@ namespace TalviVia.MyClass
                     reader = new XmlTextReader(@"Res/Languages/" + lang + ".xml") { XmlResolver = null };
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
-                    doc.Load(reader);
+                    try
+                    {
+                        doc.Load(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                     // Same layout as ReadXMLText, but entries are DataGridViewCell elements under
                     // DataGridViewCells and take their text from the HeaderText attribute.
                     foreach (XmlNode node in doc.DocumentElement.SelectNodes("Form[Name='" + frmName + "']/DataGridViewCells/DataGridViewCell"))
@@ -417,7 +431,14 @@ namespace TalviVia.MyClass
                     reader = new XmlTextReader(@"Res/Languages/" + lang + "_H" + ".xml") { XmlResolver = null };
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
-                    doc.Load(reader);
+                    try
+                    {
+                        doc.Load(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                     // Hints are not per form: every Hint under Hints below the root goes into one
                     // table.
                     foreach (XmlNode node in doc.DocumentElement.SelectNodes("Hints/Hint"))

@@ -6,7 +6,7 @@ namespace TalviVia.MyClass
     /// <summary>
     /// The serial port of the burn flows. Mono raises no DataReceived, so arriving bytes are read
     /// when the receive timer asks for them. A reply is complete once the line has been quiet for
-    /// RX_QUIET_MS after its last byte; no more is read until ClrRxdata.
+    /// RX_QUIET_MS after its last byte, or once it fills the buffer; no more is read until ClrRxdata.
     /// </summary>
     public class SerialPortService
     {

@@ -589,6 +589,9 @@ namespace TalviVia.MyClass
                 // Each record is sent as Addr (4) + RecordLength (1) + Data. With 16 data bytes
                 // that is 21 payload bytes and a length byte of 24.
                 byte[] t = Common.MergerArray(Common.MergerArray(hexStructs[i].Addr, hexStructs[i].RecordLength), hexStructs[i].Data);
+                // f_hex is cleared for every record before it is sent, so each record waits for
+                // its own ack. The 10 s timeout and the resend count also start fresh per record.
+                f_hex = false;
                 if (Common.slugType == 0)
                 {
                     SendOrder(t, 3);
@@ -597,9 +600,6 @@ namespace TalviVia.MyClass
                 {
                     SendOrder_STM(t, 3);
                 }
-                // f_hex is cleared for every record, so each record waits for its own ack. The 10
-                // s timeout and the resend count also start fresh per record.
-                f_hex = false;
                 long sTime = (DateTime.Now.Ticks / 10000);
                 int sendNum = 0;
                 while (!f_hex)
@@ -1761,9 +1761,9 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["erase_fail"]);
                 return;
             }
-            // External flash and its MCU are erased only when the configured Flash_Size is above
-            // 0. Otherwise the run goes straight from the main erase to writing.
-            if (Convert.ToInt32(Common.settings.Flash_Size.ToString()) > 0)
+            // External flash and its MCU are erased only when the configured Flash_Size is set and
+            // above 0. Otherwise the run goes straight from the main erase to writing.
+            if (Common.settings.Flash_Size != null && Convert.ToInt32(Common.settings.Flash_Size.ToString()) > 0)
             {
                 DownloadForm.downloadForm.RefreshStepUI("OK", false);
                 DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["out_flase"], true);

@@ -25,11 +25,11 @@ namespace TalviVia.Tests
 
         /// <summary>
         /// count records of 8 words from address, the check and key line, and for STM32 the
-        /// settings line with flashSize.
+        /// settings line with flashSize, unless that is null.
         /// </summary>
-        public HexFile(int count, uint address, bool stm32, int flashSize = 0)
+        public HexFile(int count, uint address, bool stm32, int? flashSize = 0)
         {
-            if (stm32)
+            if (stm32 && flashSize != null)
             {
                 Lines.Add("*STM32-TEST|65536|08004000|100|" + flashSize + "|200");
             }
@@ -191,6 +191,13 @@ namespace TalviVia.Tests
         {
             BurnsAndSucceeds(2, new HexFile(12, 0x08004000, true, 1), true, null, 1);
         }
+
+        [Fact]
+        public void BurnStm32WithoutSettingsLineSkipsTheExternalFlashAndSucceeds()
+        {
+            Common.settings = new STMSettings();
+            BurnsAndSucceeds(2, new HexFile(12, 0x08004000, true, null), true, null, 1);
+        }
    
         [Fact]
         public void StopDuringWritingLeavesBootAndReportsTheFailedBurn()
@@ -313,6 +320,12 @@ namespace TalviVia.Tests
                 Assert.Equal("20", Ui.Field<Label>(form, "BurnTimes").Text);
                 Assert.Equal("2027-03-30", Ui.Field<Label>(form, "ExpiryDate").Text);
             });
+        }
+
+        [Fact]
+        public void CutEncryptedFileGivesNoDataRatherThanAPart()
+        {
+            Assert.Null(EncryptHelper.GetBytes(new byte[1040 + 15]));
         }
 
         [Fact]
