@@ -294,7 +294,7 @@ namespace TalviVia
             this.StepRichTextBox.Multiline = true;
             this.StepRichTextBox.Name = "StepRichTextBox";
             this.StepRichTextBox.ReadOnly = true;
-            this.StepRichTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Horizontal;
+            this.StepRichTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.StepRichTextBox.Size = new System.Drawing.Size(275, 320);
             this.StepRichTextBox.TabIndex = 43;
             this.StepRichTextBox.WaterColor = System.Drawing.Color.Transparent;

@@ -656,7 +656,7 @@ namespace TalviVia
                 // when status is "1".
                 if (productInfoJson.status.Equals("1"))
                 {
-                    string nonStandardName = downloadForm.NonStandardComboBox.SelectedItem.ToString();
+                    string nonStandardName = downloadForm.Invoke((Func<object>)(() => downloadForm.NonStandardComboBox.SelectedItem)).ToString();
                     ProductInfo productInfo = Common.productInfoDic[nonStandardName];
                     int burnNum = productInfo.burnNum;
                     DateTime expiryDate = DateTime.Parse(productInfo.startTime).AddDays(productInfo.effDay);

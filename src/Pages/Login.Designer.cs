@@ -56,7 +56,6 @@ namespace TalviVia.Pages
 
         private void Login_Load(object sender, EventArgs e)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
             try
             {
                 InitPage();
@@ -164,8 +163,8 @@ namespace TalviVia.Pages
             Load_Start();
             string uuid = UUID.GetUUID();
             IDictionary<string, string> parameters = new Dictionary<string, string>();
-            string name = HttpUtility.UrlEncode(UserNameTextBox.Text.Trim(), Encoding.UTF8);
-            string password = HttpUtility.UrlEncode(PasswordTextBox.Text.Trim(), Encoding.UTF8);
+            string name = HttpUtility.UrlEncode((string)this.Invoke(new Func<string>(() => UserNameTextBox.Text.Trim())), Encoding.UTF8);
+            string password = HttpUtility.UrlEncode((string)this.Invoke(new Func<string>(() => PasswordTextBox.Text.Trim())), Encoding.UTF8);
             parameters.Add("username", EncryptHelper.RSA_Encryption(name));
             parameters.Add("password", EncryptHelper.RSA_Encryption(password));
             parameters.Add("uuid", uuid);

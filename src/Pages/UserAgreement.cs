@@ -41,9 +41,10 @@ namespace TalviVia.Pages
             this.UserAgreementRichTextBox.AppendText(hint);
             this.UserAgreementRichTextBox.AppendText(content);
             // This must run before companyname is appended, because alignment is a paragraph
-            // setting. The start is the last character already present: lengths 4+6+10+100 give
-            // 119. It assumes the box holds exactly these four strings.
-            this.UserAgreementRichTextBox.Select(title.Length + subtitle.Length + hint.Length + content.Length - 1, companyname.Length);
+            // setting. The start is the end of the text already present, past content's last line
+            // break: lengths 4+6+10+100 give 120. It assumes the box holds exactly these four
+            // strings.
+            this.UserAgreementRichTextBox.Select(title.Length + subtitle.Length + hint.Length + content.Length, companyname.Length);
             this.UserAgreementRichTextBox.SelectionAlignment = HorizontalAlignment.Right;
             this.UserAgreementRichTextBox.AppendText(companyname);
         }
