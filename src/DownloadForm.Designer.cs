@@ -47,7 +47,7 @@ namespace TalviVia
             this.NonStandardComboBox = new TalviVia.MyClass.MyComboBox();
             this.ProductComboBox = new TalviVia.MyClass.MyComboBox();
             this.SerialComboBox = new TalviVia.MyClass.MyComboBox();
-            this.DownLaodProgressBar = new TalviVia.MyClass.MyProgress();
+            this.DownloadProgressBar = new TalviVia.MyClass.MyProgress();
             this.BurnTimesLabel = new System.Windows.Forms.Label();
             this.ExpiryDateLabel = new System.Windows.Forms.Label();
             this.ExpiryDate = new System.Windows.Forms.Label();
@@ -377,15 +377,15 @@ namespace TalviVia
             this.SerialComboBox.TabIndex = 47;
             this.SerialComboBox.Click += new System.EventHandler(this.SerialComboBox_Click);
             // 
-            // DownLaodProgressBar
+            // DownloadProgressBar
             // 
-            this.DownLaodProgressBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.DownLaodProgressBar.ForeColor = System.Drawing.Color.White;
-            this.DownLaodProgressBar.Location = new System.Drawing.Point(79, 454);
-            this.DownLaodProgressBar.Margin = new System.Windows.Forms.Padding(0);
-            this.DownLaodProgressBar.Name = "DownLaodProgressBar";
-            this.DownLaodProgressBar.Size = new System.Drawing.Size(256, 26);
-            this.DownLaodProgressBar.TabIndex = 46;
+            this.DownloadProgressBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.DownloadProgressBar.ForeColor = System.Drawing.Color.White;
+            this.DownloadProgressBar.Location = new System.Drawing.Point(79, 454);
+            this.DownloadProgressBar.Margin = new System.Windows.Forms.Padding(0);
+            this.DownloadProgressBar.Name = "DownloadProgressBar";
+            this.DownloadProgressBar.Size = new System.Drawing.Size(256, 26);
+            this.DownloadProgressBar.TabIndex = 46;
             // 
             // BurnTimesLabel
             // 
@@ -458,7 +458,7 @@ namespace TalviVia
             this.Controls.Add(this.NonStandardComboBox);
             this.Controls.Add(this.ProductComboBox);
             this.Controls.Add(this.SerialComboBox);
-            this.Controls.Add(this.DownLaodProgressBar);
+            this.Controls.Add(this.DownloadProgressBar);
             this.Controls.Add(this.StepRichTextBox);
             this.Controls.Add(this.StopButton);
             this.Controls.Add(this.StartButton);
@@ -511,7 +511,7 @@ namespace TalviVia
         private CCWin.SkinControl.SkinButton StartButton;
         private CCWin.SkinControl.SkinButton StopButton;
         private CCWin.SkinControl.SkinAlphaWaterTextBox StepRichTextBox;
-        private TalviVia.MyClass.MyProgress DownLaodProgressBar;
+        private TalviVia.MyClass.MyProgress DownloadProgressBar;
         private TalviVia.MyClass.MyComboBox SerialComboBox;
         private TalviVia.MyClass.MyComboBox ProductComboBox;
         private TalviVia.MyClass.MyComboBox NonStandardComboBox;

@@ -303,11 +303,11 @@ namespace TalviVia
         }
 
 
-        public void RefresgProgress(int value)
+        public void RefreshProgress(int value)
         {
-            this.DownLaodProgressBar.Invoke((MethodInvoker)(() =>
+            this.DownloadProgressBar.Invoke((MethodInvoker)(() =>
             {
-                this.DownLaodProgressBar.Value = value;
+                this.DownloadProgressBar.Value = value;
             }));
         }
 
@@ -534,7 +534,7 @@ namespace TalviVia
             if (OpenSerial())
             {
                 this.StepRichTextBox.Clear();
-                this.DownLaodProgressBar.Value = 0;
+                this.DownloadProgressBar.Value = 0;
 
                 // Flags are reset before the worker starts so it never sees state left by the
                 // previous run.

@@ -255,9 +255,9 @@ namespace TalviVia.MyClass
         /// <summary>
         /// 读取Hex文件
         /// </summary>
-        /// <param name="hexArry"></param>
+        /// <param name="hexArray"></param>
         /// <returns></returns>
-        public static bool GetHex(string[] hexArry)
+        public static bool GetHex(string[] hexArray)
         {
             hexStructs.Clear();
             if (Common.slugType == 0)
@@ -271,7 +271,7 @@ namespace TalviVia.MyClass
                     b_unlockKeyAddr[2] = 0xff;
                     b_unlockKeyAddr[3] = 0xf8;
                     hexStruct.Addr = b_unlockKeyAddr;
-                    hexStructs = HexReload(hexArry, "0033", "FFF8", hexStruct);
+                    hexStructs = HexReload(hexArray, "0033", "FFF8", hexStruct);
                 }
                 else if (Common.unlockKeyAddr.Equals("0X3F7FF8"))
                 {
@@ -282,11 +282,11 @@ namespace TalviVia.MyClass
                     b_unlockKeyAddr[2] = 0x7F;
                     b_unlockKeyAddr[3] = 0xf8;
                     hexStruct.Addr = b_unlockKeyAddr;
-                    hexStructs = HexReload(hexArry, "003F", "7FF8", hexStruct);
+                    hexStructs = HexReload(hexArray, "003F", "7FF8", hexStruct);
                 }
                 else if (Common.unlockKeyAddr.Equals("0X078040"))
                 {
-                    hexStructs = HexReload(hexArry, "0007", "8040", null);
+                    hexStructs = HexReload(hexArray, "0007", "8040", null);
                 }
                 else
                 {
@@ -295,7 +295,7 @@ namespace TalviVia.MyClass
             }
             else if (Common.slugType == 1)
             {
-                hexStructs = HexReload_STM(hexArry);
+                hexStructs = HexReload_STM(hexArray);
             }
             Common.hexStructs = hexStructs.ToArray();
             Common.hexLength = Common.hexStructs.Length;

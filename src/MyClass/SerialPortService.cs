@@ -46,7 +46,7 @@ namespace TalviVia.MyClass
             port.Write(data, 0, data.Length);
         }
 
-        public void ChangeBandRate(int baudRate)
+        public void ChangeBaudRate(int baudRate)
         {
             port.BaudRate = baudRate;
         }

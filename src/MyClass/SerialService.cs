@@ -152,7 +152,7 @@ namespace TalviVia.MyClass
         }
 
         //解析字节数据
-        public static  HexStruct[] ByteToHexStruts(string[] s)
+        public static  HexStruct[] ByteToHexStructs(string[] s)
         {
             List<HexStruct> hexStructs = new List<HexStruct>();
             //设置初始地址
@@ -247,9 +247,9 @@ namespace TalviVia.MyClass
                     return;
                 }
                 //定义数据长度
-                int lenght = TxBuffer.Length;
+                int length = TxBuffer.Length;
                 //定义包长度，类型1位，数据n位，长度2位
-                byte maxLen = (byte)(1 + lenght + 2);
+                byte maxLen = (byte)(1 + length + 2);
 
                 byte[] t = { 0xAA, maxLen };//帧头0xAA, 字节数length，字节数源数据长度+4位(1字节类型，2字节检验)
                 //加入类型
@@ -288,9 +288,9 @@ namespace TalviVia.MyClass
                 return;
             }
             //定义数据长度
-            int lenght = TxBuffer.Length;
+            int length = TxBuffer.Length;
             //定义包长度，类型1位，数据n位，长度2位
-            byte maxLen = (byte)(1 + lenght + 2);
+            byte maxLen = (byte)(1 + length + 2);
 
             // This header has 3 bytes: 0xAA, a model byte, then length. The model byte is 0xFF
             // until a type 0x11 reply stores hardwareCode. For example, Send_Hardware's empty
@@ -473,7 +473,7 @@ namespace TalviVia.MyClass
                 // command itself may take up to 80 s.
                 if ((eTime - sTime) < 20000)
                 {
-                    DownloadForm.downloadForm.RefresgProgress(30 + (int)(eTime - sTime) / 1000);
+                    DownloadForm.downloadForm.RefreshProgress(30 + (int)(eTime - sTime) / 1000);
                 }
                 if (((eTime) - sTime) > 80000)
                 {
@@ -519,16 +519,16 @@ namespace TalviVia.MyClass
                         {
                             if (Convert.ToInt32(Common.settings.Flash_Size.ToString()) > 0)
                             {
-                                DownloadForm.downloadForm.RefresgProgress(20 + (int)(eTime - sTime) / 1000);
+                                DownloadForm.downloadForm.RefreshProgress(20 + (int)(eTime - sTime) / 1000);
                             }
                             else
                             {
-                                DownloadForm.downloadForm.RefresgProgress(20 + 2 * (int)(eTime - sTime) / 1000);
+                                DownloadForm.downloadForm.RefreshProgress(20 + 2 * (int)(eTime - sTime) / 1000);
                             }
                         }
                         else
                         {
-                            DownloadForm.downloadForm.RefresgProgress(20 + 2 * (int)(eTime - sTime) / 1000);
+                            DownloadForm.downloadForm.RefreshProgress(20 + 2 * (int)(eTime - sTime) / 1000);
                         }
                     
                 }
@@ -561,7 +561,7 @@ namespace TalviVia.MyClass
                 // 60 s timeout.
                 if ((eTime - sTime) < 10000)
                 {
-                    DownloadForm.downloadForm.RefresgProgress(40 + (int)(eTime - sTime) / 1000);
+                    DownloadForm.downloadForm.RefreshProgress(40 + (int)(eTime - sTime) / 1000);
                 }
                 if (((eTime) - sTime) > 60000)
                 {
@@ -878,7 +878,7 @@ namespace TalviVia.MyClass
         }
 
         //更换波特率
-        public static bool Send_BandRate(byte[] bytes)
+        public static bool Send_BaudRate(byte[] bytes)
         {
             receiveType = 2;
             long sTime = (DateTime.Now.Ticks / 10000);
@@ -1203,7 +1203,7 @@ namespace TalviVia.MyClass
                     // Each record ack moves progress from 50 toward 100 using integer division.
                     // For example, 100 of 400 records acked gives 50 + 100*50/400 = 62. hexLength
                     // must not be 0.
-                    DownloadForm.downloadForm.RefresgProgress(50 + c_sendhex * 50 / Common.hexLength);
+                    DownloadForm.downloadForm.RefreshProgress(50 + c_sendhex * 50 / Common.hexLength);
                     // f_hexfinish is raised only when the ack count matches hexLength exactly. If
                     // the record count differs from hexLength, Send_Hex ends on its 5 s final
                     // wait.
@@ -1393,7 +1393,7 @@ namespace TalviVia.MyClass
         //烧录进度 3.3.5
         public static void DownloadProcess_335() { 
         
-            DownloadForm.downloadForm.RefresgProgress(0);
+            DownloadForm.downloadForm.RefreshProgress(0);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["download"], true);
             //处理Hex
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["load_file"], true);
@@ -1413,18 +1413,18 @@ namespace TalviVia.MyClass
                 DownloadForm.StopDownload();
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(10);
+            DownloadForm.downloadForm.RefreshProgress(10);
             DownloadForm.downloadForm.RefreshStepUI("OK（" + Common.hexFileName + "  " + Common.hexFileVersion + "）", false);
             
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["connect"], true);
             //重设波特率为38400
-            DownloadForm.spService.ChangeBandRate(38400);
+            DownloadForm.spService.ChangeBaudRate(38400);
             if (!Send_Check())
             {
                 ExitDownload((string)Common.Lang_H["check_line"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(13);
+            DownloadForm.downloadForm.RefreshProgress(13);
             //发送Boot文件
             if (!Send_Boot(Common.bootBytes))
             {
@@ -1438,13 +1438,13 @@ namespace TalviVia.MyClass
                 return;
             }
             //调整波特率
-            if (!Send_BandRate(new byte[] { 0x00, 0x01, 0xC2, 0x00 }))
+            if (!Send_BaudRate(new byte[] { 0x00, 0x01, 0xC2, 0x00 }))
             {
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
             }
             //写完之后重设波特率
-            DownloadForm.spService.ChangeBandRate(115200);
+            DownloadForm.spService.ChangeBaudRate(115200);
             //获取随机数
             if (!Get_Random())
             {
@@ -1465,7 +1465,7 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(20);
+            DownloadForm.downloadForm.RefreshProgress(20);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["version_code"] + Common.versionCode.ToString(), true);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["erase_flash"], true);
@@ -1476,7 +1476,7 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["unlock_fail"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(50);
+            DownloadForm.downloadForm.RefreshProgress(50);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["downloading"], true);
 
@@ -1502,7 +1502,7 @@ namespace TalviVia.MyClass
                 return;
             }
             Thread.Sleep(100);
-            DownloadForm.downloadForm.RefresgProgress(100);
+            DownloadForm.downloadForm.RefreshProgress(100);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["download_success"], true);
             DownloadForm.StopDownload();
@@ -1515,7 +1515,7 @@ namespace TalviVia.MyClass
         public static void DownloadProcess_034()
         {
 
-            DownloadForm.downloadForm.RefresgProgress(0);
+            DownloadForm.downloadForm.RefreshProgress(0);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["download"], true);
 
             //处理Hex
@@ -1535,18 +1535,18 @@ namespace TalviVia.MyClass
                 DownloadForm.StopDownload();
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(10);
+            DownloadForm.downloadForm.RefreshProgress(10);
             DownloadForm.downloadForm.RefreshStepUI("OK（" + Common.hexFileName + "  " + Common.hexFileVersion + "）", false);
 
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["connect"], true);
             //重设波特率为38400
-            DownloadForm.spService.ChangeBandRate(38400);
+            DownloadForm.spService.ChangeBaudRate(38400);
             if (!Send_Check())
             {
                 ExitDownload((string)Common.Lang_H["check_line"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(13);
+            DownloadForm.downloadForm.RefreshProgress(13);
 
 
             //发送Boot文件
@@ -1582,7 +1582,7 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(20);
+            DownloadForm.downloadForm.RefreshProgress(20);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["version_code"] + Common.versionCode.ToString(), true);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["erase_flash"], true);
@@ -1613,7 +1613,7 @@ namespace TalviVia.MyClass
             //下载BOOT
 
             //重设波特率为38400
-            DownloadForm.spService.ChangeBandRate(38400);
+            DownloadForm.spService.ChangeBaudRate(38400);
             // The first pass left the device running the application after Exit_Boot, so the
             // second boot stage starts again from the handshake at 38400.
             if (!Send_Check())
@@ -1636,13 +1636,13 @@ namespace TalviVia.MyClass
                 return;
             }
             //调整波特率
-            if (!Send_BandRate(new byte[] { 0x00, 0x01, 0xC2, 0x00 }))
+            if (!Send_BaudRate(new byte[] { 0x00, 0x01, 0xC2, 0x00 }))
             {
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
             }
             //写完之后重设波特率
-            DownloadForm.spService.ChangeBandRate(115200);
+            DownloadForm.spService.ChangeBaudRate(115200);
             //获取随机数
             if (!Get_Random())
             {
@@ -1655,7 +1655,7 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(50);
+            DownloadForm.downloadForm.RefreshProgress(50);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["downloading"], true);
             //发送hex数据
@@ -1680,7 +1680,7 @@ namespace TalviVia.MyClass
                 return;
             }
             Thread.Sleep(100);
-            DownloadForm.downloadForm.RefresgProgress(100);
+            DownloadForm.downloadForm.RefreshProgress(100);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["download_success"], true);
             DownloadForm.StopDownload();
@@ -1693,7 +1693,7 @@ namespace TalviVia.MyClass
         public static void DownloadProcess_stm32()
         {
 
-            DownloadForm.downloadForm.RefresgProgress(0);
+            DownloadForm.downloadForm.RefreshProgress(0);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["download"], true);
 
             //处理Hex
@@ -1713,12 +1713,12 @@ namespace TalviVia.MyClass
                 DownloadForm.StopDownload();
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(10);
+            DownloadForm.downloadForm.RefreshProgress(10);
             DownloadForm.downloadForm.RefreshStepUI("OK（" + Common.hexFileName + "  " + Common.hexFileVersion + "）", false);
 
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["connect_stm"], true);
             //重设波特率为38400
-            DownloadForm.spService.ChangeBandRate(38400);
+            DownloadForm.spService.ChangeBaudRate(38400);
             //获取型号
             if (!Send_Hardware())
             {
@@ -1731,9 +1731,9 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["check_line"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(13);
+            DownloadForm.downloadForm.RefreshProgress(13);
             //调整波特率
-            if (!Send_BandRate(new byte[] { 0x00, 0x00, 0x96, 0x00 }))
+            if (!Send_BaudRate(new byte[] { 0x00, 0x00, 0x96, 0x00 }))
             {
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
@@ -1750,7 +1750,7 @@ namespace TalviVia.MyClass
                 ExitDownload((string)Common.Lang_H["download_fail"]);
                 return;
             }
-            DownloadForm.downloadForm.RefresgProgress(20);
+            DownloadForm.downloadForm.RefreshProgress(20);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["version_code"] + Common.versionCode.ToString(), true);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["erase_flash"], true);
@@ -1782,7 +1782,7 @@ namespace TalviVia.MyClass
 
             }
             //发送hex数据
-            DownloadForm.downloadForm.RefresgProgress(50);
+            DownloadForm.downloadForm.RefreshProgress(50);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["downloading"], true);
             if (!Send_Hex(Common.hexStructs))
@@ -1810,7 +1810,7 @@ namespace TalviVia.MyClass
                 return;
             }
             Thread.Sleep(100);
-            DownloadForm.downloadForm.RefresgProgress(100);
+            DownloadForm.downloadForm.RefreshProgress(100);
             DownloadForm.downloadForm.RefreshStepUI("OK", false);
             DownloadForm.downloadForm.RefreshStepUI((string)Common.Lang_H["download_success"], true);
             DownloadForm.StopDownload();

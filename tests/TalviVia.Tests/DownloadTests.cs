@@ -154,7 +154,7 @@ namespace TalviVia.Tests
                         string log = End(form);
 
                         Assert.EndsWith(Ui.Hint("download_success"), log);
-                        Assert.Equal(100, Ui.Field<MyProgress>(form, "DownLaodProgressBar").Value);
+                        Assert.Equal(100, Ui.Field<MyProgress>(form, "DownloadProgressBar").Value);
                     });
                 }
                 finally
@@ -213,7 +213,7 @@ namespace TalviVia.Tests
                     {
                         DownloadForm form = Open(0);
                         Start(form);
-                        MyProgress progress = Ui.Field<MyProgress>(form, "DownLaodProgressBar");
+                        MyProgress progress = Ui.Field<MyProgress>(form, "DownloadProgressBar");
                         Ui.WaitFor(() => progress.Value > 55);
                         Ui.Field<SkinButton>(form, "StopButton").PerformClick();
                         string log = End(form);
