@@ -109,18 +109,18 @@ namespace TalviVia
         #region 页面初始化
         private void InitPage()
         {
-            string lanta = LanguageXML.GetDefaultLanguage();
-            if (lanta.Equals("CN"))
+            string lang = LanguageXML.GetDefaultLanguage();
+            if (lang.Equals("CN"))
             {
                 CN.Checked = true;
                 EN.Checked = false;
             }
-            else if (lanta.Equals("EN"))
+            else if (lang.Equals("EN"))
             {
                 CN.Checked = false;
                 EN.Checked = true;
             }
-            Common.LoadLanguage(lanta);
+            Common.LoadLanguage(lang);
 
             this.StepRichTextBox.Text = "";
             this.StepRichTextBox.Text = (string)Common.Lang_H["talvivia_hint"];
@@ -398,40 +398,40 @@ namespace TalviVia
 
             string productConName = this.ProductComboBox.SelectedItem.ToString();
             string productNum = ((ProductContent)bootHash[productConName]).productNum;
-            // slugType 0 sends DownloadThreadMethod to the boot-file paths, and slugType 1 sends
+            // chipType 0 sends DownloadThreadMethod to the boot-file paths, and chipType 1 sends
             // it to the STM32 path. Unknown chips fall back to the same settings as TMS320F28335.
             switch (productNum)
             {
                 case "TMS320F28335":
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X33FFF8"; //旧产品unlockKey
                     break;
                 case "TMS320F28034":
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X3F7FF8";
                     break;
                 case "TMS320F28062":
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X3F7FF8";
                     break;
                 case "TMS320F28069":
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X3F7FF8";
                     break;
                 case "TMS320F280045":
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X078040";
                     break;
                 case "AVP32F335":
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X33FFF8";
                     break;
                 case "STM32":
-                    Common.slugType = 1;
+                    Common.chipType = 1;
                     Common.unlockKeyAddr = null; // STM32 无此项
                     break;
                 default:
-                    Common.slugType = 0;
+                    Common.chipType = 0;
                     Common.unlockKeyAddr = "0X33FFF8";
                     break;
             }
@@ -581,8 +581,8 @@ namespace TalviVia
 
         private void DownloadThreadMethod(object parameter)
         {
-            // slugType 0 with an f_boottype other than 1 or 2 starts no transfer.
-            if (Common.slugType == 0)
+            // chipType 0 with an f_boottype other than 1 or 2 starts no transfer.
+            if (Common.chipType == 0)
             {
                 if (Common.f_boottype == 1)
                 {
@@ -593,7 +593,7 @@ namespace TalviVia
                     SerialService.DownloadProcess_034();
                 }
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SerialService.DownloadProcess_stm32();
             }

@@ -44,7 +44,7 @@ namespace TalviVia.MyClass
         #endregion
 
         #region 烧录
-        public static int slugType;             //0 C2000  1 STM32
+        public static int chipType;             //0 C2000  1 STM32
         public static string unlockKeyAddr;
         public static int f_boottype;           //boot文件个数
         public static bool f_hexChange;         //产品或软件已更换，须重新下载hex

@@ -260,7 +260,7 @@ namespace TalviVia.MyClass
         public static bool GetHex(string[] hexArray)
         {
             hexStructs.Clear();
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 if (Common.unlockKeyAddr.Equals("0X33FFF8"))
                 {
@@ -293,7 +293,7 @@ namespace TalviVia.MyClass
                     return false;
                 }
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 hexStructs = HexReload_STM(hexArray);
             }

@@ -88,7 +88,7 @@ namespace TalviVia.MyClass
                         //下载Hex文件
                         string[] hex = Http.FileDownload(jsonobj.hexUrl, null);
                         //解析Hex文件
-                        if (Common.slugType == 0)
+                        if (Common.chipType == 0)
                         {
                             if (HexClass.GetHex(hex))
                             {
@@ -97,7 +97,7 @@ namespace TalviVia.MyClass
                                 return Common.f_stopdownload ? false : true;
                             }
                         }
-                        else if (Common.slugType == 1)
+                        else if (Common.chipType == 1)
                         {
                             if (HexClass.GetHex(hex))
                             {
@@ -424,7 +424,7 @@ namespace TalviVia.MyClass
             receiveType = 2;
             long sTime = (DateTime.Now.Ticks / 10000);
             int sendNum = 0;
-            // This always uses the SendOrder framing, whatever the slugType.
+            // This always uses the SendOrder framing, whatever the chipType.
             SendOrder(bytes, 2);
             while (!f_unlock)
             {
@@ -496,11 +496,11 @@ namespace TalviVia.MyClass
             receiveType = 2;
             orderType = 1;
             byte[] bytes = { 0x02 };
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 SendOrder(bytes, 1);
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SendOrder_STM(bytes, 1);
             }
@@ -592,11 +592,11 @@ namespace TalviVia.MyClass
                 // f_hex is cleared for every record before it is sent, so each record waits for
                 // its own ack. The 10 s timeout and the resend count also start fresh per record.
                 f_hex = false;
-                if (Common.slugType == 0)
+                if (Common.chipType == 0)
                 {
                     SendOrder(t, 3);
                 }
-                else if (Common.slugType == 1)
+                else if (Common.chipType == 1)
                 {
                     SendOrder_STM(t, 3);
                 }
@@ -617,11 +617,11 @@ namespace TalviVia.MyClass
                     if (f_resend)
                     {
                         f_resend = false;
-                        if (Common.slugType == 0)
+                        if (Common.chipType == 0)
                         {
                             SendOrder(t, 3);
                         }
-                        else if (Common.slugType == 1)
+                        else if (Common.chipType == 1)
                         {
                             SendOrder_STM(t, 3);
                         }
@@ -664,11 +664,11 @@ namespace TalviVia.MyClass
             orderType = 2;
             byte[] t = { 0x04 };
             int sendNum = 0;
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 SendOrder(t, 1);
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SendOrder_STM(t, 1);
             }
@@ -687,11 +687,11 @@ namespace TalviVia.MyClass
                 if (f_resend)
                 {
                     f_resend = false;
-                    if (Common.slugType == 0)
+                    if (Common.chipType == 0)
                     {
                         SendOrder(t, 1);
                     }
-                    else if (Common.slugType == 1)
+                    else if (Common.chipType == 1)
                     {
                         SendOrder_STM(t, 1);
                     }
@@ -714,11 +714,11 @@ namespace TalviVia.MyClass
             long sTime = (DateTime.Now.Ticks / 10000);
             int sendNum = 0;
             byte[] t = { 0x01 };
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 SendOrder(t, 5);
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SendOrder_STM(t, 5);
             }
@@ -732,11 +732,11 @@ namespace TalviVia.MyClass
                 if (f_resend)
                 {
                     f_resend = false;
-                    if (Common.slugType == 0)
+                    if (Common.chipType == 0)
                     {
                         SendOrder(t, 5);
                     }
-                    else if (Common.slugType == 1)
+                    else if (Common.chipType == 1)
                     {
                         SendOrder_STM(t, 5);
                     }
@@ -757,11 +757,11 @@ namespace TalviVia.MyClass
             receiveType = 2;
             long sTime = (DateTime.Now.Ticks / 10000);
             int sendNum = 0;
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 SendOrder(bytes, 32);
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SendOrder_STM(bytes, 32);
             }
@@ -780,11 +780,11 @@ namespace TalviVia.MyClass
                 if (f_resend)
                 {
                     f_resend = false;
-                    if (Common.slugType == 0)
+                    if (Common.chipType == 0)
                     {
                         SendOrder(bytes, 32);
                     }
-                    else if (Common.slugType == 1)
+                    else if (Common.chipType == 1)
                     {
                         SendOrder_STM(bytes, 32);
                     }
@@ -883,11 +883,11 @@ namespace TalviVia.MyClass
             receiveType = 2;
             long sTime = (DateTime.Now.Ticks / 10000);
             int sendNum = 0;
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 SendOrder(bytes, 4);
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SendOrder_STM(bytes, 4);
             }
@@ -906,11 +906,11 @@ namespace TalviVia.MyClass
                 if (f_resend)
                 {
                     f_resend = false;
-                    if (Common.slugType == 0)
+                    if (Common.chipType == 0)
                     {
                         SendOrder(bytes, 4);
                     }
-                    else if (Common.slugType == 1)
+                    else if (Common.chipType == 1)
                     {
                         SendOrder_STM(bytes, 4);
                     }
@@ -968,11 +968,11 @@ namespace TalviVia.MyClass
             receiveType = 2;
             long sTime = (DateTime.Now.Ticks / 10000);
             int sendNum = 0;
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 SendOrder(bytes, 6);
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 SendOrder_STM(bytes, 6);
             }
@@ -991,11 +991,11 @@ namespace TalviVia.MyClass
                 if (f_resend)
                 {
                     f_resend = false;
-                    if (Common.slugType == 0)
+                    if (Common.chipType == 0)
                     {
                         SendOrder(bytes, 6);
                     }
-                    else if (Common.slugType == 1)
+                    else if (Common.chipType == 1)
                     {
                         SendOrder_STM(bytes, 6);
                     }
@@ -1056,7 +1056,7 @@ namespace TalviVia.MyClass
                 return;
 
             }
-            if (Common.slugType == 0)
+            if (Common.chipType == 0)
             {
                 // Only frames with length byte 0x04 are handled: type, status and 2 CRC bytes.
                 // Longer frames pass the CRC check but are ignored here.
@@ -1076,7 +1076,7 @@ namespace TalviVia.MyClass
                     OrderExplain(Data);
                 }
             }
-            else if (Common.slugType == 1)
+            else if (Common.chipType == 1)
             {
                 if (RxBuffer[0] == 0xAA && RxBuffer[2] == 0x04)
                 {

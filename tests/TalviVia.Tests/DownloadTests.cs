@@ -332,7 +332,7 @@ namespace TalviVia.Tests
         public void FrameWithBadCrcIsCountedAndRaisesNoFlag()
         {
             SerialService.ResetFlag();
-            Common.slugType = 0;
+            Common.chipType = 0;
             SerialService.receiveType = 2;
             SerialService.orderType = 1;
             byte[] frame = { 0xAA, 0x04, 0x01, 0x01, 0, 0 };
