@@ -13,9 +13,8 @@ namespace TalviVia.MyClass
         /// <returns></returns>
         public static int CrcCalc_Table(int[] arr_buff, int length)
         {
-            int len = length;
             int crc = 0xffff;
-            for (int pos = 0; pos < len; pos++)
+            for (int pos = 0; pos < length; pos++)
             {
                 crc = (crc & 0xFF00) | (crc & 0x00FF ^ arr_buff[pos] & 0x00FF);
                 for (int i = 0; i < 8; i++)

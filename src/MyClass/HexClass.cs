@@ -83,12 +83,12 @@ namespace TalviVia.MyClass
                         else
                             key = 0xffffffff;
                         string xValue = Convert.ToString((long)(data ^ (offSetHexAddr & key)), 16).PadLeft(dataValue.Length, '0').ToUpper();
-                        dataValue = dataValue.Remove(dataValue.Length - dataValue.Length, dataValue.Length);
+                        dataValue = dataValue.Remove(0, dataValue.Length);
                         dataValue += xValue;
                     }
                     else
                     {
-                        string xValue = Convert.ToString((long)(Convert.ToUInt32(dataValue.ToString().Substring(dataValue.Length - 8, 8), 16) ^ offSetHexAddr), 16).PadLeft(8, '0').ToUpper();
+                        string xValue = Convert.ToString((long)(Convert.ToUInt32(dataValue.Substring(dataValue.Length - 8, 8), 16) ^ offSetHexAddr), 16).PadLeft(8, '0').ToUpper();
                         dataValue = dataValue.Remove(dataValue.Length - 8, 8);
                         dataValue += xValue;
                     }
@@ -192,12 +192,12 @@ namespace TalviVia.MyClass
                         else
                             key = 0xffffffff;
                         string xValue = Convert.ToString((long)(data ^ (offSetHexAddr & key)), 16).PadLeft(dataValue.Length, '0').ToUpper();
-                        dataValue = dataValue.Remove(dataValue.Length - dataValue.Length, dataValue.Length);
+                        dataValue = dataValue.Remove(0, dataValue.Length);
                         dataValue += xValue;
                     }
                     else
                     {
-                        string xValue = Convert.ToString((long)(Convert.ToUInt32(dataValue.ToString().Substring(dataValue.Length - 8, 8), 16) ^ offSetHexAddr), 16).PadLeft(8, '0').ToUpper();
+                        string xValue = Convert.ToString((long)(Convert.ToUInt32(dataValue.Substring(dataValue.Length - 8, 8), 16) ^ offSetHexAddr), 16).PadLeft(8, '0').ToUpper();
                         dataValue = dataValue.Remove(dataValue.Length - 8, 8);
                         dataValue += xValue;
                     }

@@ -47,7 +47,7 @@ namespace TalviVia.MyClass
                     // overwritten with "CN".
                     if (LanguageList.Contains(language))
                     {
-                        str = language.ToString();
+                        str = language;
                     }
                     else
                     {
