@@ -343,7 +343,7 @@ namespace TalviVia.MyClass
                                 hash.Add(name.InnerText.ToLower(), text.InnerText);
                             }
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                             return null;
                         }
@@ -352,7 +352,7 @@ namespace TalviVia.MyClass
                     return hash;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return null;
             }
@@ -397,7 +397,7 @@ namespace TalviVia.MyClass
                                 hash.Add(name.InnerText.ToLower(), text.InnerText);
                             }
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                             return null;
                         }
@@ -406,7 +406,7 @@ namespace TalviVia.MyClass
                     return hash;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return null;
             }
@@ -455,7 +455,7 @@ namespace TalviVia.MyClass
                                 hash.Add(name.InnerText.ToLower(), text.InnerText);
                             }
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                             return null;
                         }
@@ -464,7 +464,7 @@ namespace TalviVia.MyClass
                     return hash;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return null;
             }
